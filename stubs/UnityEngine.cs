@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine and TextMeshPro's input field: a plain scene of objects and
 // components with the members the scripts and the example host call; nothing is rendered.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -25,20 +24,15 @@ namespace UnityEngine
                 clone.gameObject = copy;
                 copy.components.Add(clone);
             }
-            // A field that pointed at the original or one of its components now points at the copy's.
+            // A field that pointed at one of the original's components now points at the copy's.
             foreach (Component clone in copy.components)
             {
                 foreach (FieldInfo field in clone.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
                 {
-                    object value = field.GetValue(clone);
-                    int index = original.components.IndexOf(value as Component);
+                    int index = original.components.IndexOf(field.GetValue(clone) as Component);
                     if (index >= 0)
                     {
                         field.SetValue(clone, copy.components[index]);
-                    }
-                    else if (value == original)
-                    {
-                        field.SetValue(clone, copy);
                     }
                 }
             }
@@ -68,7 +62,7 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
-            return GameObject.sceneObjects.Where(gameObject => gameObject.activeInHierarchy).SelectMany(gameObject => gameObject.GetComponents<T>()).ToArray();
+            return GameObject.sceneObjects.Where(gameObject => gameObject.activeInHierarchy).SelectMany(gameObject => gameObject.components.OfType<T>()).ToArray();
         }
     }
 
@@ -101,12 +95,7 @@ namespace UnityEngine
 
         public T GetComponent<T>()
         {
-            return GetComponents<T>().FirstOrDefault();
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return components.OfType<T>().ToArray();
+            return components.OfType<T>().FirstOrDefault();
         }
     }
 
@@ -126,12 +115,12 @@ namespace UnityEngine
     {
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
         public Transform parent { get; private set; }
-        readonly List<Transform> children = new List<Transform>();
+        public readonly List<Transform> children = new List<Transform>();
 
         public void SetParent(Transform newParent)
         {
@@ -145,17 +134,12 @@ namespace UnityEngine
             parent.children.Remove(this);
             parent.children.Insert(0, this);
         }
-
-        public IEnumerator GetEnumerator()
-        {
-            return children.GetEnumerator();
-        }
     }
 
     public struct Vector3
     {
         public float x, y, z;
-        public static Vector3 zero => new Vector3(0, 0, 0);
+        public static Vector3 zero => new Vector3();
 
         public Vector3(float x, float y, float z)
         {
