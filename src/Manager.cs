@@ -44,6 +44,7 @@ public class Manager : MonoBehaviour
     }
     public void Reset()
     {
+        done = false;
         PreGameScreen.SetActive(true);
         DoneScreen.SetActive(false);
         MainGameScreen.SetActive(false);

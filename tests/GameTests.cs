@@ -71,11 +71,14 @@ public class GameTests
     }
 
     [Fact]
-    public void CtrlRDealsABoard()
+    public void CtrlRDealsABoardAgainAfterTheDoneScreenAndReset()
     {
         Run("ctrl+r");
         Assert.Equal(6, host.manager.UsedCategories.Count);
         Assert.Equal(host.manager.UsedCategories, Headers());
+        Assert.StartsWith("Done", Run("ctrl+r", "ctrl+r"));
+        Run("reset", "ctrl+r");
+        Assert.Equal(6, host.manager.UsedCategories.Count);
     }
 
     [Fact]
