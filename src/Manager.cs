@@ -94,7 +94,7 @@ public class Manager : MonoBehaviour
         { 
             // The int overload of Random.Range excludes the max, so the index is always valid for
             // the shrinking list.
-            int randomInt = (int)UnityEngine.Random.Range(0, Categories.Count);
+            int randomInt = UnityEngine.Random.Range(0, Categories.Count);
             newCategories[i] = Categories[randomInt];
             // Moving each pick to UsedCategories means no category repeats until Reset.
             Categories.Remove(newCategories[i]);
