@@ -7,9 +7,9 @@ public class Cate : MonoBehaviour
 {
     public string name;
     public ButtonManager button;
-    public void inst(string nam)
+    public void inst(string newName)
     {
-        name = nam;
+        name = newName;
         button.buttonText = name;
         button.UpdateUI();
     }

@@ -4,20 +4,20 @@ using TMPro;
 
 public class Scrolling : MonoBehaviour
 {
-    Vector3 startepos;
+    Vector3 startPosition;
     public GameObject target;
     public Scrollbar bar;
     public int down = 1000;
 
     private void Awake()
     {
-       startepos = target.transform.localPosition;
+       startPosition = target.transform.localPosition;
     }
 
     public void Scroll()
     {
         // Maps the scrollbar value to a downward offset: value 0.5 with down 1000 moves the target
         // 500 units down.
-        target.transform.localPosition = startepos + new Vector3(0, -bar.value * down, 0);
+        target.transform.localPosition = startPosition + new Vector3(0, -bar.value * down, 0);
     }
 }
